@@ -81,6 +81,7 @@ namespace Madrigal
             this.currentBGM = content.Load<Song>(@"Music\BgmDu1Mystery");
 
             this.blankTexture = content.Load<Texture2D>(@"Textures\UI\blank");
+            this.font = content.Load<SpriteFont>(@"Fonts\menufont");
 
             foreach (GameScreen screen in this.screens)
             {
@@ -172,7 +173,7 @@ namespace Madrigal
         /// A screen added after initialization loads its content immediately. One added earlier is
         /// loaded by this manager's LoadContent.
         /// </summary>
-        public void AddScreen(GameScreen screen, PlayerIndex? controllingPlayer)
+        public void AddScreen(GameScreen screen, PlayerIndex? controllingPlayer = null)
         {
             screen.ControllingPlayer = controllingPlayer;
             screen.ScreenManager = this;
@@ -219,7 +220,7 @@ namespace Madrigal
 
             this.spriteBatch.Draw(this.blankTexture,
                  new Rectangle(0, 0, viewport.Width, viewport.Height),
-                 new Color(0, 0, 0, (byte)alpha));
+                 new Color((byte)0, (byte)0, (byte)0, (byte)alpha));
 
             this.spriteBatch.End();
         }
