@@ -69,7 +69,8 @@ namespace Madrigal
             NeoForceManager.RenderTarget = new RenderTarget2D(GraphicsDevice, graphicsManager.PreferredBackBufferWidth, graphicsManager.PreferredBackBufferHeight);
             NeoForceManager.TargetFrames = 60;
             screenManager.AddScreen(new BackgroundScreen("Textures\\UI\\screen1"));
-            screenManager.AddScreen(new WndDialog(screenManager, NeoForceManager, 1, "Hello, this is a test!!!"));
+            screenManager.AddScreen(new WndMessageBox(NeoForceManager, "Hello, this is a test!!!", MessageBoxButtons.OK));
+            screenManager.AddScreen(new LoginScreen(screenManager, NeoForceManager));
             #endregion
         }
 
@@ -129,5 +130,10 @@ namespace Madrigal
             NeoForceManager.EndDraw();
             #endregion
         }
+    }
+
+    enum ConnectionSteps
+    {
+        WorldEntry,
     }
 }

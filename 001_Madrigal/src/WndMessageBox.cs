@@ -43,6 +43,7 @@ namespace Madrigal {
             this.tbMessage.SetPosition(this.messageBox.ClientArea.Left + 10, this.messageBox.ClientArea.Top + 5);
             this.tbMessage.SetSize(this.messageBox.Width - 10, 96);
             this.tbMessage.Text = message;
+            this.tbMessage.Parent = this.messageBox;
 
             List<Button> items = new List<Button>();
             items.Clear();
@@ -75,6 +76,39 @@ namespace Madrigal {
                     this.btnCancel = new Button(this.manager);
                     break;
             }
+
+            // The created buttons stand in one row below the text, in this order.
+            Button[] buttons = { this.btnAbort, this.btnRetry, this.btnIgnore, this.btnOK, this.btnYes, this.btnNo, this.btnCancel };
+            string[] captions = { "Abort", "Retry", "Ignore", "OK", "Yes", "No", "Cancel" };
+            for (int i = 0; i < buttons.Length; i++) {
+                if (buttons[i] == null) continue;
+                buttons[i].Init();
+                buttons[i].Text = captions[i];
+                buttons[i].Parent = this.messageBox;
+                buttons[i].SetPosition(this.tbMessage.Left + items.Count * (buttons[i].Width + 8), this.tbMessage.Top + this.tbMessage.Height + 10);
+                buttons[i].Click += new TomShane.Neoforce.Controls.EventHandler(this.button_Click);
+                items.Add(buttons[i]);
+            }
+
+            this.manager.Add(this.messageBox);
         }
+
+        /// <summary>
+        /// Any button closes the box: its window leaves the GUI manager and this screen its screen manager.
+        /// </summary>
+        void button_Click(object sender, EventArgs e) {
+            this.manager.Remove(this.messageBox);
+            this.ScreenManager.RemoveScreen(this);
+        }
+    }
+
+    enum MessageBoxButtons {
+        ARI,
+        OK,
+        Cancel,
+        OC,
+        RC,
+        YN,
+        YNC,
     }
 }
