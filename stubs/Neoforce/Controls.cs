@@ -20,8 +20,6 @@ namespace TomShane.Neoforce.Controls
         internal Control(MyraUI.Widget widget, int defaultWidth, int defaultHeight)
         {
             Widget = widget;
-            Widget.HorizontalAlignment = MyraUI.HorizontalAlignment.Left;
-            Widget.VerticalAlignment = MyraUI.VerticalAlignment.Top;
             this.defaultWidth = defaultWidth;
             this.defaultHeight = defaultHeight;
         }
@@ -72,7 +70,11 @@ namespace TomShane.Neoforce.Controls
             {
                 Widget.RemoveFromParent();
                 parent = value;
-                if (parent is Window window) window.Client.Widgets.Add(Widget);
+                if (!(parent is Window window)) return;
+
+                Widget.HorizontalAlignment = MyraUI.HorizontalAlignment.Left;
+                Widget.VerticalAlignment = MyraUI.VerticalAlignment.Top;
+                window.Client.Widgets.Add(Widget);
             }
         }
     }
