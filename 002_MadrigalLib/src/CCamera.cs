@@ -40,14 +40,16 @@ namespace Madrigal.Lib
         public void Reset() {}
 
         /// <summary>
-        /// Has no body, so neither field changes here.
+        /// Stores the shake's length and size in nQuakeSec and fQuakeSize.
         /// </summary>
         public void SetQuake(int nSec, float fSize)
         {
+            nQuakeSec = nSec;
+            fQuakeSize = fSize;
         }
 
         /// <summary>
-        /// Reports bLock, which Lock and Unlock leave untouched since their bodies are empty.
+        /// Reports bLock, which Lock sets and Unlock clears.
         /// </summary>
         public bool IsLock()
         {
@@ -56,10 +58,12 @@ namespace Madrigal.Lib
 
         public void Lock()
         {
+            bLock = true;
         }
 
         public void Unlock()
         {
+            bLock = false;
         }
 
         /// <summary>

@@ -65,9 +65,9 @@ namespace Madrigal.Lib
 
         public static int xRandom(int num)
         {
-            // Because xRand can be negative, the remainder can be negative too, e.g. -7 % 5 is -2;
-            // num of zero throws DivideByZeroException.
-            return xRand() % num;
+            // The sign bit of xRand is dropped, so the result runs from 0 to num - 1; num of zero
+            // throws DivideByZeroException.
+            return (xRand() & int.MaxValue) % num;
         }
 
         public static float xRandomF(float num)
@@ -83,10 +83,10 @@ namespace Madrigal.Lib
         // 랜드 시드 결정
         public static void xSRand(int seed) { next = seed; }
 
-        public static void MakeEven(long x) 
+        public static void MakeEven(ref long x) 
         { 
             // With x odd, say 5, adding one gives 6 and clearing bit 0 keeps 6; with 4, it gives 5
-            // then 4. The parameter is passed by value, so the caller's variable is never changed.
+            // then 4. The caller's variable is changed in place.
             x++;
             x &= -2L;
         }
