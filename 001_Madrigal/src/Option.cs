@@ -472,8 +472,70 @@ namespace Madrigal
             return -1;
         }
 
+        /// <summary>
+        /// Writes every setting that Load reads, one line each in Load's format, so that Load of
+        /// the file gives the same settings back.
+        /// </summary>
         public int Save(string filename)
         {
+            using (StreamWriter writer = new StreamWriter(filename))
+            {
+                writer.WriteLine("resolution " + this.nResWidth + " " + this.nResHeight);
+                writer.WriteLine("fullscreen " + (this.bStartFullScreen ? 1 : 0));
+                writer.WriteLine("texture " + this.nTextureQuality);
+                writer.WriteLine("view " + this.nViewArea);
+                writer.WriteLine("distant " + this.nObjectDistant);
+                writer.WriteLine("shadow " + this.nShadow);
+                writer.WriteLine("bloom " + this.nBloom);
+                writer.WriteLine("detail " + this.nObjectDetail);
+                writer.WriteLine("WindowAlpha " + this.nWindowAlpha);
+                writer.WriteLine("SlangWord " + this.nSlangWord);
+                writer.WriteLine("ChatCommand " + this.nChatCommand);
+                writer.WriteLine("InstantHelp " + this.nInstantHelp);
+                writer.WriteLine("Interface " + this.nInterface);
+                writer.WriteLine("RollEffect " + this.bRollEffect);
+                writer.WriteLine("account \"" + new String(this.szAccount).TrimEnd('\0') + "\"");
+                writer.WriteLine("saveAccount " + this.bSaveAccount);
+                writer.WriteLine("notice " + this.bNotice);
+                writer.WriteLine("noticeTime " + this.tNoticeTime);
+                writer.WriteLine("tip " + this.bTip);
+                writer.WriteLine("Trade " + this.bTrade);
+                writer.WriteLine("Say " + this.bSay);
+                writer.WriteLine("Party " + this.bParty);
+                // Load turns bOperator on for any sunkist line, so the line is written only then.
+                if (this.bOperator)
+                    writer.WriteLine("sunkist " + this.nToggleScreen);
+                writer.WriteLine("Shout " + this.bShout);
+                writer.WriteLine("MessengerJoin " + this.bMessengerJoin);
+                writer.WriteLine("Messenger " + this.bMessenger);
+                writer.WriteLine("BattleBGM " + this.bBattleBGM);
+                writer.WriteLine("GameGrade " + this.bGameGradeRendering);
+                writer.WriteLine("Server " + this.nSer + " " + this.nMSer);
+                writer.WriteLine("Sound " + this.bVoice + " " + this.fEffectVolume + " " + this.fBGMVolume);
+                writer.WriteLine("Guide " + this.nGuide1);
+                writer.WriteLine("Guide2 " + this.nGuide2);
+                writer.WriteLine("Guide3 " + this.nGuide3);
+                writer.WriteLine("SkillShowMessage " + this.bIsShowReSkillMessage);
+                for (int i = 0; i < this.dwChatFilter.Length; i++)
+                    writer.WriteLine("ChatFilter" + i + " " + this.dwChatFilter[i]);
+                writer.WriteLine("ChatFilterEtc " + this.dwChatFileterEtc);
+                writer.WriteLine("ip \"" + new String(this.ipAddress).TrimEnd('\0') + "\"");
+                writer.WriteLine("SpecBumpEffect " + this.bSpecBump);
+                writer.WriteLine("DamageRender " + this.bDamageRender);
+                writer.WriteLine("BuffTimeRender " + this.bVisibleBuffTimeRender);
+                writer.WriteLine("MouseSpeed " + this.mouseSpeed);
+                writer.WriteLine("SFXRenderOff " + this.bSFXRenderOff);
+                writer.WriteLine("CameraLock " + this.bCameraLock);
+                writer.WriteLine("AutoAttack " + this.bAutoAttack);
+                writer.WriteLine("PRenderName " + this.nPlayerName);
+                writer.WriteLine("OPRenderName " + this.nOtherPlayerName);
+                writer.WriteLine("NRenderName " + this.nMonName);
+                writer.WriteLine("BRIGHT " + this.nOverBright);
+                writer.WriteLine("GAMMA " + this.fGamma);
+                writer.WriteLine("CONTRAST " + this.fContrast);
+                writer.WriteLine("BUFFSTATUSMODE " + this.bufferStatusMode);
+            }
+
             return -1;
         }
 
