@@ -24,7 +24,7 @@ namespace TomShane.Neoforce.Controls
             this.defaultHeight = defaultHeight;
         }
 
-        public virtual void Init()
+        public void Init()
         {
             SetSize(defaultWidth, defaultHeight);
         }

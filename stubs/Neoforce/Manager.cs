@@ -7,7 +7,7 @@ using Myra.Graphics2D.UI;
 namespace TomShane.Neoforce.Controls
 {
     /// <summary>
-    /// Holds the GUI windows on a Myra desktop. Update runs the GUI's input and lays the GUI out on
+    /// Holds the GUI windows on a Myra desktop. Update runs the GUI's input and draws the GUI on
     /// its own layer; EndDraw puts RenderTarget, then that layer, on the back buffer.
     /// </summary>
     public class Manager
