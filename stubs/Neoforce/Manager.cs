@@ -36,17 +36,12 @@ namespace TomShane.Neoforce.Controls
             MyraEnvironment.Game = game;
             Desktop = new Desktop();
             spriteBatch = new SpriteBatch(GraphicsDevice);
+            PresentationParameters pp = GraphicsDevice.PresentationParameters;
+            guiLayer = new RenderTarget2D(GraphicsDevice, pp.BackBufferWidth, pp.BackBufferHeight);
         }
 
         public void Update(GameTime gameTime)
         {
-            PresentationParameters pp = GraphicsDevice.PresentationParameters;
-            if (guiLayer == null || guiLayer.Width != pp.BackBufferWidth || guiLayer.Height != pp.BackBufferHeight)
-            {
-                guiLayer?.Dispose();
-                guiLayer = new RenderTarget2D(GraphicsDevice, pp.BackBufferWidth, pp.BackBufferHeight);
-            }
-
             GraphicsDevice.SetRenderTarget(guiLayer);
             GraphicsDevice.Clear(Color.Transparent);
             Desktop.Render();
@@ -68,12 +63,9 @@ namespace TomShane.Neoforce.Controls
                 spriteBatch.End();
             }
 
-            if (guiLayer != null)
-            {
-                spriteBatch.Begin();
-                spriteBatch.Draw(guiLayer, Vector2.Zero, Color.White);
-                spriteBatch.End();
-            }
+            spriteBatch.Begin();
+            spriteBatch.Draw(guiLayer, Vector2.Zero, Color.White);
+            spriteBatch.End();
         }
 
         public void Add(Window window)
