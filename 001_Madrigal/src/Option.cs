@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
@@ -26,7 +27,7 @@ namespace Madrigal
         //help
         public const int ChatStyleHelp = 0x0020 + 0x0040;
         public const int ChatStyleHelpClient = 0x0020;
-        public const int ChatStyleHelpChat = 0x0020;
+        public const int ChatStyleHelpChat = 0x0040;
 
         //system
         public const int ChatStyleSystem = 0x0080 + 0x0100;   // 128+256
@@ -239,7 +240,7 @@ namespace Madrigal
         /// </summary>
         public int Load(string filename)
         {
-            StreamReader reader = new StreamReader(filename);
+            using StreamReader reader = new StreamReader(filename);
 
             while (reader.EndOfStream == false)
             {
@@ -414,7 +415,7 @@ namespace Madrigal
                         dwChatFilter[4] &= ~(ChatStyleHelp | ChatStyleSystem | ChatStyleGame);
                         break;
                     case "ChatFilterEtc":
-                        this.dwChatFileterEtc = ChatStyleHelpClient | ChatStyleSystemChat | ChatStyleGameClient;
+                        this.dwChatFileterEtc = Int32.Parse(split[1]);
                         break;
                     case "ip":
                         String ip = split[1];
@@ -565,9 +566,9 @@ namespace Madrigal
                     continue;
                 }
 
-                else
+                else if (!GraphicsAdapter.DefaultAdapter.SupportedDisplayModes.Any(m => m.Width == this.nResWidth && m.Height == this.nResHeight))
                 {
-                    // A mode that does not match resets the stored size to 800x600, so the modes
+                    // Only when no mode matches is the stored size reset to 800x600, so the modes
                     // after it are compared against 800x600.
                     this.nResWidth = 800;
                     this.nResHeight = 600;
