@@ -1,5 +1,6 @@
 using System.Linq;
 using Madrigal.Lib;
+using Microsoft.Xna.Framework;
 using Xunit;
 
 namespace Madrigal.Tests
@@ -7,12 +8,13 @@ namespace Madrigal.Tests
     public class LibraryTests
     {
         [Fact]
-        public void SameSeedGivesTheSameRandomSequence()
+        public void SameSeedGivesTheSameNonNegativeRandomSequence()
         {
             xUtil.xSRand(42);
             int[] first = Enumerable.Range(0, 5).Select(i => xUtil.xRand()).ToArray();
             xUtil.xSRand(42);
             Assert.Equal(first, Enumerable.Range(0, 5).Select(i => xUtil.xRand()).ToArray());
+            Assert.All(first, n => Assert.True(n >= 0));
         }
 
         [Fact]
@@ -37,6 +39,12 @@ namespace Madrigal.Tests
             xUtil.MakeEven(ref odd);
             xUtil.MakeEven(ref even);
             Assert.Equal((6L, 4L), (odd, even));
+        }
+
+        [Fact]
+        public void GuildCombatColourIsOpaqueGreen()
+        {
+            Assert.Equal(Color.Lime, new MoverDefine().GuildCombat);
         }
 
         [Fact]

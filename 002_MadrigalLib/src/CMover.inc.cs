@@ -129,8 +129,8 @@ namespace Madrigal.Lib
         /// Alpha of 160 makes monster names partly transparent.
         /// </summary>
         public Color Monster = new Color(255, 255, 255, 160);
-        public Color Party = new Color(255, 112, 240, 112);
-        public Color GuildCombat = new Color(255, 0, 255, 0);
+        public Color Party = new Color(112, 240, 112, 255);
+        public Color GuildCombat = new Color(0, 255, 0, 255);
 
         public const int RestateLow = 50;
         /// <summary>

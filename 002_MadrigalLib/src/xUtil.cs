@@ -49,8 +49,8 @@ namespace Madrigal.Lib
             // Linear congruential step; in C#'s default unchecked context the multiply wraps at 32
             // bits instead of throwing, so the state cycles through the full int range.
             next = next * 1103515245 + 12345;
-            // The raw state is returned, so it can be negative.
-            return next;
+            // The state's sign bit is dropped, so the result is never negative.
+            return next & int.MaxValue;
         }
 
         public static int xRandom(int min, int max)
@@ -65,19 +65,16 @@ namespace Madrigal.Lib
 
         public static int xRandom(int num)
         {
-            // The sign bit of xRand is dropped, so the result runs from 0 to num - 1; num of zero
-            // throws DivideByZeroException.
-            return (xRand() & int.MaxValue) % num;
+            // xRand is never negative, so the result runs from 0 to num - 1; num of zero throws
+            // DivideByZeroException.
+            return xRand() % num;
         }
 
         public static float xRandomF(float num)
         {
-            // A fresh System.Random per call is seeded from the clock and ignores xSRand, so calls
-            // close together can return the same value.
-            System.Random ran = new System.Random();
-            // Next(MaxRand + 1) yields 0..32767 and dividing by MaxRand gives 0..1 inclusive, so
+            // xRandom(MaxRand + 1) yields 0..32767 and dividing by MaxRand gives 0..1 inclusive, so
             // the result spans 0 to num, both ends possible.
-            return ((float)ran.Next(MaxRand + 1) / (float)MaxRand) * (float)num;
+            return ((float)xRandom(MaxRand + 1) / (float)MaxRand) * (float)num;
         }
 
         // 랜드 시드 결정
@@ -103,8 +100,8 @@ namespace Madrigal.Lib
         {
             string output = String.Empty;
 
-            // Digits are taken as given; a sign or decimal point would be counted as a digit when
-            // placing commas.
+            // Digits are taken as given; a decimal point would be counted as a digit when placing
+            // commas, and a leading minus sign gets no comma after it.
             int nSrc = number.Length;
             
             for (int i = nSrc - 1; i >= 0; i--)
@@ -112,7 +109,7 @@ namespace Madrigal.Lib
                 output = output.Insert(0, number[i].ToString());
                 // A comma goes before every third character from the right except at the front,
                 // e.g. "1234567" becomes "1,234,567"; an empty string returns empty.
-                if ((nSrc - i) % 3 == 0 && i != 0)
+                if ((nSrc - i) % 3 == 0 && i != 0 && number[i - 1] != '-')
                     output = output.Insert(0, ",");
             }
             return output;
