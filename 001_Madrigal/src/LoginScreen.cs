@@ -164,7 +164,7 @@ namespace Madrigal
 
         /// <summary>
         /// Each click builds a new connect box. The connectBox field then refers only to the newest
-        /// one, and that is the one Cancel or Closed removes.
+        /// one; Cancel or Closed removes the box it belongs to.
         /// </summary>
         void btnLogin_Click(object sender, EventArgs e)
         {
@@ -236,13 +236,13 @@ namespace Madrigal
         void btnCancel_Click(object sender, EventArgs e)
         {
             screenManager.SoundBank.PlayCue("InfClick");
-            NeoManager.Remove(connectBox);
+            NeoManager.Remove((Window)((Control)sender).Parent);
         }
 
         void connectBox_Closed(object sender, EventArgs e)
         {
             screenManager.SoundBank.PlayCue("InfClick");
-            NeoManager.Remove(connectBox);
+            NeoManager.Remove((Window)sender);
         }
         #endregion
 
@@ -282,7 +282,7 @@ namespace Madrigal
         void aboutWindow_Closing(object sender, EventArgs e)
         {
             screenManager.SoundBank.PlayCue("InfClick");
-            NeoManager.Remove(aboutWindow);
+            NeoManager.Remove((Window)sender);
         }
     }
 }
