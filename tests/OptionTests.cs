@@ -39,7 +39,7 @@ namespace Madrigal.Tests
             {
                 nResWidth = 1280, nResHeight = 1024, bStartFullScreen = false, nShadow = 0, bRollEffect = true,
                 szAccount = "hero".ToCharArray(), tNoticeTime = TimeSpan.FromMinutes(10), bOperator = true,
-                nToggleScreen = 7, dwChatFileterEtc = 1, nSer = 2, nMSer = 3, bVoice = false, fEffectVolume = 0.25f, fBGMVolume = 0.75f,
+                nToggleScreen = 7, dwChatFilterEtc = 1, nSer = 2, nMSer = 3, bVoice = false, fEffectVolume = 0.25f, fBGMVolume = 0.75f,
                 ipAddress = "127.0.0.1".ToCharArray(), bAutoAttack = false, fGamma = 1.5f, bufferStatusMode = 2,
             };
             option.dwChatFilter[2] = 5;

@@ -32,8 +32,8 @@ namespace Madrigal.Lib
         public const int ObjTypeFlying = 0x00010000;
 
         public const int CriticalProbability = 3;
-        public const int CriticalBeserkHP = 30;
-        public const int CriticalBeserkProb = 22;
+        public const int CriticalBerserkHP = 30;
+        public const int CriticalBerserkProb = 22;
         public const int CriticalAfterDeath = 22;
 
          public enum ReplaceType

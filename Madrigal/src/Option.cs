@@ -22,7 +22,7 @@ namespace Madrigal
         public const int ChatStyleWhisper = 0x0002;
         public const int ChatStyleShout = 0x0004;
         public const int ChatStyleParty = 0x0008;
-        public const int ChatstyleGuild = 0x0010;
+        public const int ChatStyleGuild = 0x0010;
 
         //help
         public const int ChatStyleHelp = 0x0020 + 0x0040;
@@ -52,7 +52,7 @@ namespace Madrigal
         public int nShadow;			// 유저 그림자
         public int nToggleScreen;		// 전체스크린 토글 토글 9 8 7 6 5
         public bool bOperator;			// 운영팀 매크로(화면 토글)
-        public int dwChatFileterEtc;
+        public int dwChatFilterEtc;
 
         public int nBloom;			        // Bloom Filter
         public int nMonName;			    // Dectect 몹
@@ -63,7 +63,7 @@ namespace Madrigal
         public int nToolTipText;		    // ToolTipText
         public int nSfxLevel;			    // 날씨 효과 레벨
 
-        public bool nWeatherEffect;		    // 날씨 효과 
+        public bool bWeatherEffect;		    // 날씨 효과 
         // new option 04/27
         public bool bVoice;			        // 음성	
         public float fEffectVolume;		    // 효과음 볼륨
@@ -144,7 +144,7 @@ namespace Madrigal
         {
             filename[0] = ' ';
 
-            this.nWeatherEffect = true;
+            this.bWeatherEffect = true;
             bOperator = false;
             this.nResWidth = 1024;
             this.nResHeight = 768;
@@ -203,14 +203,14 @@ namespace Madrigal
 
             // Tab 0 shows all five player chat kinds. Tabs 1 to 4 show general chat plus one kind
             // each. For example, tab 1 is 0x1 | 0x2 = 3.
-            dwChatFilter[0] = ChatStyleGeneral | ChatStyleWhisper | ChatStyleShout | ChatStyleParty | ChatstyleGuild;
+            dwChatFilter[0] = ChatStyleGeneral | ChatStyleWhisper | ChatStyleShout | ChatStyleParty | ChatStyleGuild;
             dwChatFilter[1] = ChatStyleGeneral | ChatStyleWhisper;
             dwChatFilter[2] = ChatStyleGeneral | ChatStyleShout;
             dwChatFilter[3] = ChatStyleGeneral | ChatStyleParty;
-            dwChatFilter[4] = ChatStyleGeneral | ChatstyleGuild;
+            dwChatFilter[4] = ChatStyleGeneral | ChatStyleGuild;
 
             // 0x20 | 0x100 | 0x200 = 0x320.
-            dwChatFileterEtc = ChatStyleHelpClient | ChatStyleSystemChat | ChatStyleGameClient;
+            dwChatFilterEtc = ChatStyleHelpClient | ChatStyleSystemChat | ChatStyleGameClient;
             ipAddress[0] = ' ';
 
             this.nSfxLevel = 5;
@@ -415,7 +415,7 @@ namespace Madrigal
                         dwChatFilter[4] &= ~(ChatStyleHelp | ChatStyleSystem | ChatStyleGame);
                         break;
                     case "ChatFilterEtc":
-                        this.dwChatFileterEtc = Int32.Parse(split[1]);
+                        this.dwChatFilterEtc = Int32.Parse(split[1]);
                         break;
                     case "ip":
                         String ip = split[1];
@@ -519,7 +519,7 @@ namespace Madrigal
                 writer.WriteLine("SkillShowMessage " + this.bIsShowReSkillMessage);
                 for (int i = 0; i < this.dwChatFilter.Length; i++)
                     writer.WriteLine("ChatFilter" + i + " " + this.dwChatFilter[i]);
-                writer.WriteLine("ChatFilterEtc " + this.dwChatFileterEtc);
+                writer.WriteLine("ChatFilterEtc " + this.dwChatFilterEtc);
                 writer.WriteLine("ip \"" + new String(this.ipAddress).TrimEnd('\0') + "\"");
                 writer.WriteLine("SpecBumpEffect " + this.bSpecBump);
                 writer.WriteLine("DamageRender " + this.bDamageRender);
