@@ -155,7 +155,7 @@ namespace Madrigal
             Vector2 titleOrigin = font.MeasureString(this.menuTitle) / 2;
             
             // Fades together with the screen, using TransitionAlpha as the alpha byte.
-            Color titleColor = new Color((byte)192, (byte)192, (byte)192, (byte)TransitionAlpha);
+            Color titleColor = new Color((byte)192, (byte)192, (byte)192, TransitionAlpha);
             
             float titleScale = 1.25f;
 

@@ -25,17 +25,17 @@ namespace Madrigal
         public const int ChatStyleGuild = 0x0010;
 
         //help
-        public const int ChatStyleHelp = 0x0020 + 0x0040;
+        public const int ChatStyleHelp = ChatStyleHelpClient | ChatStyleHelpChat;
         public const int ChatStyleHelpClient = 0x0020;
         public const int ChatStyleHelpChat = 0x0040;
 
         //system
-        public const int ChatStyleSystem = 0x0080 + 0x0100;   // 128+256
+        public const int ChatStyleSystem = ChatStyleSystemClient | ChatStyleSystemChat;
         public const int ChatStyleSystemClient = 0x0080;
         public const int ChatStyleSystemChat = 0x0100;
 
         //게임
-        public const int ChatStyleGame = 0x0200 + 0x0400; //512+1024
+        public const int ChatStyleGame = ChatStyleGameClient | ChatStyleGameChat;
         public const int ChatStyleGameClient = 0x0200;
         public const int ChatStyleGameChat = 0x0400;
 

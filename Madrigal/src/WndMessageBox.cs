@@ -46,7 +46,6 @@ namespace Madrigal {
             this.tbMessage.Parent = this.messageBox;
 
             List<Button> items = new List<Button>();
-            items.Clear();
             // Only the buttons for the chosen set are created, and the rest stay null. ARI creates
             // none of them, so code that touches a button has to check for null.
             switch (buttonType) {
