@@ -74,7 +74,7 @@ namespace Madrigal.Lib
         {
             // xRandom(MaxRand + 1) yields 0..32767 and dividing by MaxRand gives 0..1 inclusive, so
             // the result spans 0 to num, both ends possible.
-            return ((float)xRandom(MaxRand + 1) / (float)MaxRand) * (float)num;
+            return ((float)xRandom(MaxRand + 1) / (float)MaxRand) * num;
         }
 
         // 랜드 시드 결정
@@ -115,13 +115,9 @@ namespace Madrigal.Lib
             return output;
         }
 
-        public static string GetCPUInfo()
+        public static string GetOSVersion()
         {
-            // Despite the name this reports the operating system version string, not the
-            // processor.
-            System.OperatingSystem os = System.Environment.OSVersion;
-            string foundInfo = os.ToString();
-            return foundInfo;
+            return System.Environment.OSVersion.ToString();
         }
 
         /////////////////
