@@ -1,8 +1,3 @@
-#region [ Using ]
-
-
-#endregion
-
 namespace Madrigal
 {
 #if WINDOWS || XBOX
